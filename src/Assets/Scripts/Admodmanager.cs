@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class Admodmanager : MonoBehaviour {
+    
+	void Start () {
+		
+	}
+	
+	void Update () {
+		
+	}
+}

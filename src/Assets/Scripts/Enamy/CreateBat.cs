@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class CreateBat : MonoBehaviour {
+
+	void Start () {
+		
+	}
+	
+	void Update () {
+		
+	}
+}
