@@ -105,12 +105,12 @@ public class Bullet : MonoBehaviour
                 collision.gameObject.GetComponent<Rigidbody2D>().velocity = new Vector2(0, 6);
                 break;
             case "bird":
-                if (GetComponent<Bird>())
+                if (collision.gameObject.GetComponent<Bird>())
                 {
                     collision.gameObject.GetComponent<Bird>().enabled = false;
                     collision.gameObject.GetComponent<CircleCollider2D>().enabled = false;
                 }
-                if (GetComponent<Dragon>())
+                if (collision.gameObject.GetComponent<Dragon>())
                 {
                     collision.gameObject.GetComponent<Dragon>().enabled = false;
                     collision.gameObject.GetComponent<BoxCollider2D>().enabled = false;

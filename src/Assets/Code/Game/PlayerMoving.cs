@@ -279,6 +279,7 @@ public class PlayerMoving : MonoBehaviour
         }
         else
             corolchange = Color.white;
+        spiternotdie.color = corolchange;
     }
 
     private void InPutEditer()

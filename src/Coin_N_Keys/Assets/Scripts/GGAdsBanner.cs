@@ -10,6 +10,7 @@ public class GGAdsBanner : MonoBehaviour
     private void Awake()
     {
         instance1 = this;
+        RequestBanner();
     }
     public void HideBanner()
     {

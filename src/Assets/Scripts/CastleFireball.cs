@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class CastleFireball : MonoBehaviour
+{
+    public void ShowPatical()
+    {
+        transform.GetChild(0).gameObject.SetActive(true);
+    }
+}
