@@ -41,7 +41,8 @@ public static class Game
         var words = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
         if (words.Length == 0) return;
         var arg = words.Length > 1 ? words[1] : null;
-        var seconds = arg == null ? 0 : float.Parse(arg, CultureInfo.InvariantCulture);
+        float seconds;
+        float.TryParse(arg, NumberStyles.Float, CultureInfo.InvariantCulture, out seconds);
         var player = PlayerMoving.instance;
         switch (words[0])
         {

@@ -1,5 +1,5 @@
 // The scene of a level "LvN", as a Unity scene file would hold it: only what the scripts look up or a job meets.
-// The fields set here are the ones the inspector would set. One straight run from x 15 to 210, ground top at y 0.
+// The fields set here are the ones the inspector would set. One straight run from x 5 to 210, ground top at y 0.
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
@@ -168,7 +168,7 @@ public static class Level
 
     static void Run(Transform map, int number)
     {
-        Ground(map, 15, 74);
+        Ground(map, 5, 74);
         Ground(map, 78, 210);
         Box(Obj("die", map, 76, -3, "die"), 4, 1, true);
         for (var x = 24; x <= 26; x++) Coin(map, x, 0.4f);
