@@ -199,7 +199,7 @@ public static class Level
         var cactus = Obj("cactusbase", map, 81, 0.5f);
         cactus.AddComponent<Cactus>().enabled = false;
         Box(Obj("cactus", cactus, 81, 0.5f, "cactus"), 0.5f, 1, true).gameObject.AddComponent<Animator>().enabled = false;
-        Box(Obj("spikes", map, 84, 0.15f, "chong"), 1, 0.3f, true).gameObject.AddComponent<Hedgehog>();
+        Box(Obj("spikes", map, 84, 0.3f, "chong"), 1, 0.6f, true).gameObject.AddComponent<Hedgehog>();
         Enemy<Bird>(map, "bird", 87, 1.3f, "bird", false, true).Set(b => { b.maxup = 1; b.mindown = 0.5f; b.speed = 1; });
         Enemy<Dragon>(map, "dragon", 90, 0.3f, "bird", true, false);
         var line = Obj("spiderline", map, 93, 0);
