@@ -280,6 +280,7 @@ public static class Level
             Obj("sprite", boss).AddComponent<SpriteRenderer>();
             boss70 = boss.AddComponent<BossLevel70>();
             boss70.childCollider = Box(Obj("hitbox", boss), 1, 1, true);
+            Box(Obj("feet", boss), 1.8f, 0.2f, false, 0, -0.9f);
             boss70.sliderHp = Slider(boss, 10);
             boss70.bullet = Circle(Obj("boss70bullet", map, 174.5f, 0.3f, "chong"), 0.3f, true).gameObject;
             boss70.bullet.AddComponent<Rigidbody2D>().gravityScale = 0;
@@ -374,11 +375,13 @@ public static class Level
         return go;
     }
 
-    static GameObject Obj(string name, Object parent = null, float x = 0, float y = 0, string tag = "Untagged")
+    // A new object under parent, at (x, y) in the world, or at the parent's place when none is given.
+    static GameObject Obj(string name, Object parent = null, float? x = null, float? y = null, string tag = "Untagged")
     {
         var go = new GameObject(name) { tag = tag };
         go.transform.parent = parent as Transform ?? (parent as GameObject)?.transform;
-        go.transform.position = new Vector3(x, y, 0);
+        if (x != null) go.transform.position = new Vector3(x.Value, y.Value, 0);
+        else go.transform.localPosition = Vector3.zero;
         return go;
     }
 
