@@ -209,7 +209,7 @@ public static class Level
         Enemy<Crab>(map, "crab", 99, 0.25f, "crab", true, true);
         Box(Enemy<Fish>(map, "fish", 102, 0.6f, "fish", false, false).gameObject, 0.5f, 0.5f, true);
         Circle(Enemy<Octopus>(map, "octopus", 105, 0.25f, "octopus", true, false).gameObject, 0.3f, true);
-        Tile(map, 108, 3.5f, 2, 0.3f).Set(t => { t.tag = "ptatformleftright"; t.AddComponent<ScrollbarObject>().enabled = false; });
+        Tile(map, 108, 3.5f, 2, 0.3f).Set(t => { t.name = "platform"; t.tag = "ptatformleftright"; t.AddComponent<ScrollbarObject>().enabled = false; });
         var fireball = Circle(Obj("fireball", map, 110, 6, "chong"), 0.3f, true).gameObject;
         fireball.AddComponent<CastleFireball>().enabled = false;
         Obj("particles", fireball).SetActive(false);
