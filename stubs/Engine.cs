@@ -14,7 +14,6 @@ namespace UnityEngine
     {
         public static float timeScale = 1f;
         public static float deltaTime { get; internal set; }
-        public static float fixedDeltaTime { get { return EngineHost.FrameSeconds; } }
         public static float time { get; internal set; }
         public static int frameCount { get; internal set; }
     }

@@ -204,12 +204,12 @@ namespace UnityEngine
             float right = smax.x - cmin.x, left = cmax.x - smin.x, up = smax.y - cmin.y, down = cmax.y - smin.y;
             var least = Math.Min(Math.Min(right, left), Math.Min(up, down));
             var v = rb.velocity;
-            Vector3 push;
-            if (least == up) { push = new Vector3(0, up); v.y = Math.Max(v.y, 0); }
-            else if (least == down) { push = new Vector3(0, -down); v.y = Math.Min(v.y, 0); }
-            else if (least == right) { push = new Vector3(right, 0); v.x = Math.Max(v.x, 0); }
-            else { push = new Vector3(-left, 0); v.x = Math.Min(v.x, 0); }
-            rb.transform.position += push;
+            Vector2 push;
+            if (least == up) { push = new Vector2(0, up); v.y = Math.Max(v.y, 0); }
+            else if (least == down) { push = new Vector2(0, -down); v.y = Math.Min(v.y, 0); }
+            else if (least == right) { push = new Vector2(right, 0); v.x = Math.Max(v.x, 0); }
+            else { push = new Vector2(-left, 0); v.x = Math.Min(v.x, 0); }
+            rb.transform.position += (Vector3)push;
             rb.velocity = v;
         }
 

@@ -36,7 +36,7 @@ namespace UnityEngine
             set { rotation = new Quaternion { angle = value.z }; }
         }
 
-        public Vector3 lossyScale
+        internal Vector3 lossyScale
         {
             get
             {
@@ -58,7 +58,6 @@ namespace UnityEngine
             localAngle = worldAngle - (p == null ? 0 : p.angle);
         }
 
-        public int childCount { get { return children.Count; } }
         public Transform GetChild(int index) { return children[index]; }
         public IEnumerator GetEnumerator() { return new List<Transform>(children).GetEnumerator(); }
 
@@ -73,13 +72,13 @@ namespace UnityEngine
             return t;
         }
 
-        public Vector3 TransformPoint(Vector3 p)
+        internal Vector3 TransformPoint(Vector3 p)
         {
             var s = lossyScale;
             return position + Rotate(new Vector3(p.x * s.x, p.y * s.y, p.z * s.z), angle);
         }
 
-        public Vector3 InverseTransformPoint(Vector3 p)
+        internal Vector3 InverseTransformPoint(Vector3 p)
         {
             var s = lossyScale;
             var d = Rotate(p - position, -angle);

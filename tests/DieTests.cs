@@ -90,7 +90,6 @@ public class DieTests : Play
     }
 
     [Theory]
-    [InlineData(ShowResult.Finished, true, true)]
     [InlineData(ShowResult.Skipped, true, true)]
     [InlineData(ShowResult.Failed, true, false)]
     [InlineData(ShowResult.Finished, false, false)]

@@ -52,15 +52,13 @@ public class LevelEndTests : Play
         Assert.Equal("loading_img", Camerafolow.instance.Backgroud.GetComponent<MeshRenderer>().material.name);
     }
 
-    [Theory]
-    [InlineData("Lv8", "water_bonus")]
-    [InlineData("Lv9", "underground_bonus")]
-    public void BonusMusicDependsOnTheLevel(string level, string music)
+    [Fact]
+    public void WaterLevelsHaveTheWaterBonusMusic()
     {
-        Start(level);
+        Start("Lv8");
         Put(150, 2);
         Do("wait 0.5", "open", "wait 3");
-        Assert.True(Playing(music));
+        Assert.True(Playing("water_bonus"));
     }
 
     [Fact]

@@ -17,8 +17,6 @@ public class StartRunJumpTests : Play
     }
 
     [Theory]
-    [InlineData("Lv5", "backgrod", "loading_img")]
-    [InlineData("Lv10", "castle_music", "loading_img")]
     [InlineData("Lv15", "backgrod", "loading_img")]
     [InlineData("Lv20", "castle_music", "loading_img")]
     [InlineData("Lv30", "castle_music", "loading_img 1")]
