@@ -30,7 +30,7 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) { Console.Error.WriteLine(message); }
-        public static void LogError(object message) { Console.Error.WriteLine("error: " + message); }
+        internal static void LogError(object message) { Console.Error.WriteLine("error: " + message); }
         public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
     }
 

@@ -23,7 +23,7 @@ namespace UnityEngine
         public Vector2 offset;
         internal abstract Vector2 HalfSize { get; }
 
-        public Rigidbody2D attachedRigidbody
+        internal Rigidbody2D attachedRigidbody
         {
             get
             {
@@ -61,7 +61,6 @@ namespace UnityEngine
     public class Collision2D
     {
         public GameObject gameObject { get; internal set; }
-        public Collider2D collider { get; internal set; }
     }
 
     public struct RaycastHit2D
@@ -83,7 +82,7 @@ namespace UnityEngine
 
     public static class Physics2D
     {
-        public static Vector2 gravity = new Vector2(0, -9.81f);
+        static readonly Vector2 gravity = new Vector2(0, -9.81f);
         const float Touch = 1e-4f, MaxMove = 0.1f;
         static readonly HashSet<(Collider2D, Collider2D)> contacts = new HashSet<(Collider2D, Collider2D)>();
 
@@ -224,7 +223,7 @@ namespace UnityEngine
         static void Deliver(Collider2D self, Collider2D other, bool trigger, string phase)
         {
             if (self.gameObject.destroyed || other.gameObject.destroyed) return;
-            object arg = trigger ? (object)other : new Collision2D { gameObject = other.gameObject, collider = other };
+            object arg = trigger ? (object)other : new Collision2D { gameObject = other.gameObject };
             var targets = new List<GameObject> { self.gameObject };
             var rb = self.attachedRigidbody;
             if (rb != null && rb.gameObject != self.gameObject) targets.Add(rb.gameObject);

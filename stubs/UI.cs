@@ -2,12 +2,12 @@
 // scripts name. Only the members that the game scripts call.
 namespace UnityEngine.UI
 {
+    // Its minValue stays at Unity's default, 0.
     public class Slider : Behaviour
     {
         float value_;
-        public float minValue;
         public float maxValue = 1f;
-        public float value { get { return value_; } set { value_ = Mathf.Clamp(value, minValue, maxValue); } }
+        public float value { get { return value_; } set { value_ = Mathf.Clamp(value, 0, maxValue); } }
     }
 
     public class Image : Behaviour
