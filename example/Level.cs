@@ -1,6 +1,5 @@
 // The scene of a level "LvN", as a Unity scene file would hold it: only what the scripts look up or a job meets.
 // The fields set here are the ones the inspector would set. One straight run from x 5 to 210, ground top at y 0.
-using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
