@@ -129,11 +129,7 @@ public class BossTests : Play
     public void BulletTakesAHeadFromBostBohung()
     {
         Start("Lv10");
-        foreach (var x in new[] { 37f, 47f })
-        {
-            Put(x);
-            Do("jump 0.3", "wait 0.8", "right", "wait 0.8", "stop", "wait 0.5");
-        }
+        Red();
         var bohung = Find("bostbohung").GetComponent<BostBohung>();
         Put(bohung.transform.position.x - 3);
         Do("fire", "wait 1");

@@ -3,17 +3,6 @@ using Xunit;
 
 public class FireTests : Play
 {
-    // Two mushrooms, caught as the level gives them: a red player.
-    static void Red()
-    {
-        foreach (var x in new[] { 37f, 47f })
-        {
-            Put(x);
-            Do("jump 0.3", "wait 0.8", "right", "wait 0.8", "stop", "wait 0.5");
-        }
-        Assert.True(Items.isbigmushroomfile);
-    }
-
     [Fact]
     public void J8_RedPlayerShootsABulletThatKillsTheEnemy()
     {

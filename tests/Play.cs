@@ -32,6 +32,21 @@ public abstract class Play : IDisposable
         Game.Wait(0.02f);
     }
 
+    // Hits the block above x from below, then runs after what comes out.
+    protected static void Catch(float x)
+    {
+        Put(x);
+        Do("jump 0.3", "wait 0.8", "right", "wait 0.8", "stop", "wait 0.5");
+    }
+
+    // Two mushrooms, caught as the level gives them: a red player.
+    protected static void Red()
+    {
+        Catch(37);
+        Catch(47);
+        Assert.True(Items.isbigmushroomfile);
+    }
+
     protected static GameObject Find(string name) { return GameObject.Find(name); }
 
     // The highest the player gets within the seconds.

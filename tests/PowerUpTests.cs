@@ -3,13 +3,6 @@ using Xunit;
 
 public class PowerUpTests : Play
 {
-    // Hits the block above x from below, then runs after what comes out.
-    static void Catch(float x)
-    {
-        Put(x);
-        Do("jump 0.3", "wait 0.8", "right", "wait 0.8", "stop", "wait 0.5");
-    }
-
     [Fact]
     public void J6_MushroomMakesBigThenRed()
     {
@@ -53,8 +46,7 @@ public class PowerUpTests : Play
     public void EnemyFromTheSideShrinksABigPlayerAndKillsASmallOne()
     {
         Start();
-        Catch(37);
-        Catch(47);
+        Red();
         Put(51);
         Do("wait 0.1", "right", "wait 0.2", "left", "wait 0.6", "stop");
         Assert.False(Items.isbigmushroom);
