@@ -81,11 +81,6 @@ namespace UnityEngine
             if (Input.held.Remove(key)) Input.released.Add(key);
         }
 
-        public static void Run(float seconds)
-        {
-            for (var i = 0; i < Math.Round(seconds / FrameSeconds); i++) Frame();
-        }
-
         public static void Frame()
         {
             Time.frameCount++;

@@ -3,11 +3,6 @@ using Xunit;
 
 public class EnemyTests : Play
 {
-    static GameObject Enemy(string name)
-    {
-        return Find(name);
-    }
-
     // The camera comes to x, so that ShowObject wakes what is there.
     static void Near(float x)
     {
@@ -26,7 +21,7 @@ public class EnemyTests : Play
         Assert.Equal(1, Ui.nowenmylength);
         Assert.True(Player.rb2d.velocity.y > 0);
         Do("wait 0.5");
-        Assert.Null(Enemy("bug"));
+        Assert.Null(Find("bug"));
     }
 
     [Theory]
@@ -68,7 +63,7 @@ public class EnemyTests : Play
     {
         Start();
         Near(54);
-        var snail = Enemy("snail").GetComponent<SnailEnamy>();
+        var snail = Find("snail").GetComponent<SnailEnamy>();
         Put(snail.transform.position.x - 0.1f, 1.6f);
         Do("wait 0.2", "left", "wait 0.3", "stop");
         Assert.Equal(1, snail.CheckStyle());
@@ -79,7 +74,7 @@ public class EnemyTests : Play
         Do("wait 1");
         Assert.Equal(2, snail.CheckStyle());
         Do("wait 1");
-        Assert.False(Enemy("frog").GetComponent<BoxCollider2D>().enabled);
+        Assert.False(Find("frog").GetComponent<BoxCollider2D>().enabled);
         Assert.Equal(3, Ui.nowenmylength);
     }
 
@@ -90,7 +85,7 @@ public class EnemyTests : Play
         Near(65);
         Put(67, 2.5f);
         Do("wait 0.3");
-        Assert.True(Enemy("cannon").GetComponent<Cannon>().down);
+        Assert.True(Find("cannon").GetComponent<Cannon>().down);
         Assert.Equal(100, Ui.score);
         Assert.True(Player.rb2d.velocity.y > 0);
     }
