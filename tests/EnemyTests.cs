@@ -56,6 +56,7 @@ public class EnemyTests : Play
         Assert.False(PlayerMoving.isplay);
         Assert.True(Player.showstardie.activeSelf);
         Assert.Equal(0, Ui.nowenmylength);
+        Assert.NotNull(Find(name));
     }
 
     [Fact]
