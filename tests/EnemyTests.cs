@@ -34,7 +34,7 @@ public class EnemyTests : Play
         Start();
         Near(near);
         Do("wait 2");
-        var enemy = Enemy(name).transform.position;
+        var enemy = Find(name).transform.position;
         Put(enemy.x, enemy.y + 1.2f);
         Do("wait 0.4");
         Assert.Equal(1, Ui.nowenmylength);
