@@ -29,11 +29,11 @@ public static class Game
         for (var i = 0; i < Math.Round(seconds / EngineHost.FrameSeconds); i++) Frame();
     }
 
-    // BossLevel70's attack animation fires its Shoot event every 3 s.
+    // BossLevel70's attack animation fires its Shoot event every 3 s while the boss lives (more than 1 hp).
     static void Frame()
     {
         EngineHost.Frame();
-        if (Level.boss70 != null && Time.frameCount % 150 == 0) Level.boss70.Shoot();
+        if (Level.boss70 != null && Level.boss70.sliderHp.value > 1 && Time.frameCount % 150 == 0) Level.boss70.Shoot();
     }
 
     public static void Do(string line)
@@ -77,7 +77,18 @@ public static class Game
                 player.OpenBost();
                 break;
             case "continue":
+                if (State() != "dead") throw new ArgumentException("the die panel is closed: " + line);
                 UnityAds.instance.clicadd();
+                break;
+            case "click":
+                Soundmanager.instance.UiClic();
+                break;
+            case "ad":
+                UnityAds.instance.ShowAds();
+                break;
+            case "banner":
+                if (arg == "on") GGAdsBanner.instance1.ShowBanner();
+                else GGAdsBanner.instance1.HideBanner();
                 break;
             case "map":
                 Soundmanager.instance.SetMap(arg == "on");

@@ -123,6 +123,7 @@ public class BossTests : Play
         Assert.Equal(1, boss.sliderHp.value);
         Do("wait 4");
         Won();
+        Assert.Equal(1, boss.sliderHp.value);
     }
 
     [Fact]

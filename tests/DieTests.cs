@@ -73,6 +73,7 @@ public class DieTests : Play
         Assert.Equal(died.x, Player.transform.position.x, 2);
         Assert.True(Player.transform.FindChild("Player").gameObject.activeSelf);
         Assert.True(Items.neverdie);
+        Assert.Throws<System.ArgumentException>(() => Do("continue"));
         Do("wait 3.1");
         Assert.False(Items.neverdie);
     }

@@ -37,7 +37,7 @@ public class WorldTests : Play
     public void SnailTurnsAtWallsAndEdges()
     {
         Start();
-        Put(54);
+        Put(64, 1.5f);
         var walker = Find("snail").transform;
         walker.gameObject.name = "walker";
         var edge = Find("snail").transform;
@@ -93,7 +93,7 @@ public class WorldTests : Play
         Assert.False(ItemManager.isloack);
         Assert.All(Sound.audibg, s => Assert.Equal(0.5f, s.volume));
         Assert.All(Sound.audi, s => Assert.Equal(0.3f, s.volume));
-        Sound.UiClic();
+        Do("click");
         Assert.True(Sound.uiclic.isPlaying);
     }
 
@@ -143,16 +143,16 @@ public class WorldTests : Play
         Start();
         Assert.Equal("android-game-id", Advertisement.gameId);
         var shown = Advertisement.shown;
-        UnityAds.instance.ShowAds();
+        Do("ad");
         Assert.Equal(shown + 1, Advertisement.shown);
         var banner = BannerView.last;
         Assert.Equal("banner-unit-id", banner.adUnitId);
         Assert.Equal(AdSize.SmartBanner, banner.size);
         Assert.Equal(AdPosition.Bottom, banner.position);
         Assert.True(banner.loaded);
-        GGAdsBanner.instance1.HideBanner();
+        Do("banner off");
         Assert.False(banner.shown);
-        GGAdsBanner.instance1.ShowBanner();
+        Do("banner on");
         Assert.True(banner.shown);
         Game.Load("Lv1");
         Assert.True(banner.destroyed);
