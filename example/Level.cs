@@ -188,7 +188,8 @@ public static class Level
         Block(map, 47, "itemnam").itembig = true;
 
         Enemy<BugsEnamy>(map, "bug", 52, 0.25f, "saudo", true, true);
-        Enemy<FlogEnamy>(map, "frog", 56, 0.25f, "frog", true, true);
+        // The frog's body is its box; its circle, a trigger well inside the box, is never met before the box.
+        Circle(Enemy<FlogEnamy>(map, "frog", 56, 0.25f, "frog", true, false).gameObject, 0.05f, true, 0, -0.15f);
         Snail(map, 60);
         Tile(map, 64, 0.5f, 1, 1);
         var cannon = Box(Obj("cannon", map, 67, 0.5f, "cannon"), 1, 1).gameObject;
@@ -238,7 +239,8 @@ public static class Level
 
     static void Boss(Transform map, int number)
     {
-        Tile(map, 160, 3, 1, 6);
+        // The way in is over the left wall: the player's jump clears its 2.5, the bosses' bodies don't.
+        Tile(map, 160, 1.25f, 1, 2.5f);
         Tile(map, 181, 3, 1, 6);
         if (number == 10)
         {
@@ -312,7 +314,7 @@ public static class Level
     static void Snail(Transform map, float x)
     {
         var snail = Enemy<SnailEnamy>(map, "snail", x, 0.25f, "snail", true, false);
-        snail.Set(s => { s.enabled = true; s.speed = 1; s.killenamyefct = killeffect; });
+        snail.Set(s => { s.speed = 1; s.killenamyefct = killeffect; });
         Circle(snail.gameObject, 0.3f, true, 0, 0.1f);
         snail.taget = Obj("taget", snail.gameObject, x + 0.35f, -0.1f).transform;
     }

@@ -127,6 +127,16 @@ public class BossTests : Play
     }
 
     [Fact]
+    public void ThePlayerGetsIntoTheArenaByRunningAndJumping()
+    {
+        Start("Lv10");
+        Put(157);
+        Do("right", "jump 0.3", "wait 0.8", "stop");
+        Assert.False(Player.Onwater);
+        Assert.True(Player.transform.position.x > 161, Game.Status());
+    }
+
+    [Fact]
     public void BulletTakesAHeadFromBostBohung()
     {
         Start("Lv10");

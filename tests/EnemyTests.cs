@@ -60,6 +60,16 @@ public class EnemyTests : Play
     }
 
     [Fact]
+    public void FrogStompedAfterTheBugsBounceIsOneStomp()
+    {
+        Start();
+        Do("right", "wait 5.74", "jump", "wait 0.74", "stop", "wait 0.7", "right", "jump", "wait 1");
+        Assert.Equal(2, Ui.nowenmylength);
+        Assert.Equal(400, Ui.score);
+        Assert.True(PlayerMoving.isplay);
+    }
+
+    [Fact]
     public void StompedSnailIsAShellThatWalksAgainAndKickedKills()
     {
         Start();

@@ -13,6 +13,9 @@ public class StartRunJumpTests : Play
         Assert.False(Playing("castle_music"));
         Assert.Equal("loading_img", Camerafolow.instance.Backgroud.GetComponent<MeshRenderer>().material.name);
         Assert.Equal(Camerafolow.instance.point.position.x, Camera.main.transform.position.x);
+        Assert.Equal(0, Ui.enmylength);
+        Put(64, 1.5f);
+        Do("wait 2.5");
         Assert.Equal(2, Ui.enmylength);
     }
 
