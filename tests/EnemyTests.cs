@@ -100,4 +100,23 @@ public class EnemyTests : Play
         Assert.Equal(100, Ui.score);
         Assert.True(Player.rb2d.velocity.y > 0);
     }
+
+    // Met once: a big player's stomp leaves it big, and a star player touching its side lives.
+    [Fact]
+    public void ACannonIsMetOnce()
+    {
+        Start();
+        Catch(37);
+        Near(65);
+        Put(67, 2.5f);
+        Do("wait 1.5");
+        Assert.True(Items.isbigmushroom);
+        Assert.Equal(300, Ui.score);
+        Start();
+        Catch(39);
+        Near(65);
+        Put(66.55f, 1.45f);
+        Do("wait 0.5");
+        Assert.True(PlayerMoving.isplay, Game.Status());
+    }
 }

@@ -755,9 +755,6 @@ public class PlayerMoving : MonoBehaviour
                 bost.SetActive(true);
                 Camerafolow.instance.FlowBackGroudBost(bost);
                 break;
-			case "cannon":
-				HandlingEnamy(collision.gameObject);
-			break;
         }
         if (collision.gameObject.tag == "getdiamond" || collision.gameObject.tag == "itemblock" || collision.gameObject.tag == "itemnam" || collision.gameObject.tag == "" || collision.gameObject.tag == "")
         {
