@@ -83,7 +83,7 @@ public class Boss60 : MonoBehaviour
     #region  xu ly va cham
     void OnCollisionEnter2D(Collision2D coll)
     {
-        if (coll.gameObject.CompareTag("Player") && addFoce == true)
+        if (coll.gameObject.CompareTag("Player") && addFoce == true && !isdie)
         {
             DelayAddForeAgain(coll.gameObject);
         }
