@@ -161,7 +161,7 @@ public class Bullet : MonoBehaviour
         }
         if (collision.gameObject.tag == "boss2" && PlayerMoving.isplay && collision.gameObject.GetComponent<Bost2>().isactack)
         {
-            PlayerMoving.instance.rb2d.velocity = new Vector2(rb2d.velocity.x, 10);
+            rb2d.velocity = new Vector2(rb2d.velocity.x, 10);
             collision.gameObject.GetComponent<Bost2>().head--;
             collision.gameObject.GetComponent<Bost2>().GetValueSlider(1);
             ItemManager.Instance.ShowStarMove(collision.gameObject.transform.position, 50);

@@ -146,4 +146,17 @@ public class BossTests : Play
         Do("fire", "wait 1");
         Assert.Equal(14, bohung.head);
     }
+
+    [Fact]
+    public void BulletTakesAHeadFromBost2AndLeavesThePlayerStanding()
+    {
+        Start("Lv20");
+        Red();
+        var bost2 = Find("boss2").GetComponent<Bost2>();
+        Landed(bost2);
+        Put(bost2.transform.position.x + 2.5f);
+        Do("left", "wait 0.02", "stop", "fire");
+        Assert.True(Peak(0.5f) < 0.6f, Game.Status());
+        Assert.Equal(9, bost2.head);
+    }
 }
