@@ -220,7 +220,7 @@ public class Bullet : MonoBehaviour
                 transform.GetChild(0).gameObject.SetActive(false);
                 GetComponent<CircleCollider2D>().enabled = false;
                 GetComponent<Rigidbody2D>().gravityScale = 0;
-                if (collision.gameObject.tag == "saudo" || collision.gameObject.tag == "snail" || collision.gameObject.tag == "frog" || collision.gameObject.tag == "bird" || collision.gameObject.tag == "crab")
+                if (collision.gameObject.tag == "saudo" || collision.gameObject.tag == "snail" || collision.gameObject.tag == "frog" || collision.gameObject.tag == "bird" || collision.gameObject.tag == "crab" || collision.gameObject.tag == "octopus")
                 {
                     if (collision.gameObject.tag != "snail")
                     {

@@ -71,7 +71,7 @@ public class blockgun : MonoBehaviour
             if (collision.gameObject.tag != "bullet" && collision.gameObject.tag != "Player" && collision.gameObject.tag != "sowanimation")
             {
 
-                if (collision.gameObject.tag == "saudo" || collision.gameObject.tag == "snail" || collision.gameObject.tag == "frog" || collision.gameObject.tag == "bird" || collision.gameObject.tag == "crab")
+                if (collision.gameObject.tag == "saudo" || collision.gameObject.tag == "snail" || collision.gameObject.tag == "frog" || collision.gameObject.tag == "bird" || collision.gameObject.tag == "crab" || collision.gameObject.tag == "octopus")
                 {
                     DesTroi();
                     GetComponent<AudioSource>().Play();
