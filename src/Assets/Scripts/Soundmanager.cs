@@ -101,7 +101,7 @@ public class Soundmanager : MonoBehaviour {
         int id = int.Parse(stringid);
         if (id <= 30)
         {
-            if (id < 10 || (id > 10 && id < 20))
+            if (id < 10 || (id > 10 && id < 20) || (id > 20 && id < 30))
             {
                 SetSoundBạkgroud("backgrod");
             }
