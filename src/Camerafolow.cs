@@ -109,6 +109,7 @@ public class Camerafolow : MonoBehaviour
     }
     void MainMap()
     {
+        transform.position -= shook;
         if (!inbosst)
         {
             if (tagetfolow.transform.position.x > transform.position.x || Onbarie)
@@ -172,6 +173,7 @@ public class Camerafolow : MonoBehaviour
                 }
             }
         }
+         shook = new Vector3(xx, yy, 0);
          transform.position = new Vector3(transform.position.x + xx, transform.position.y + yy, transform.position.z);
     }
     bool delayfolowplayer;
@@ -198,8 +200,6 @@ public class Camerafolow : MonoBehaviour
     IEnumerator DelayVider()
     {
 
-        float xxx = transform.position.x;
-        float yyy = transform.position.y;
         Handheld.Vibrate();
         for(int i = 0; i < 10; i++)
         {
@@ -210,9 +210,9 @@ public class Camerafolow : MonoBehaviour
         }
         xx = 0;
         yy = 0;
-        transform.position = new Vector3(xxx,yyy,transform.position.z);
     }
     float xx, yy;
+    Vector3 shook;
     int valueget;
     int stt;
     public void GetViBer()
