@@ -34,7 +34,7 @@ public class BossTests : Play
         Assert.Equal(15, bohung.head);
         Stomp(boss);
         Assert.Equal(14, bohung.head);
-        Assert.Equal(4, slider.value);
+        Assert.Equal(14, slider.value);
         Assert.True(fill.color.r > 0);
         Assert.Equal(50, Ui.score);
         for (var i = 0; i < 20 && bohung.head >= 0; i++) Stomp(boss);

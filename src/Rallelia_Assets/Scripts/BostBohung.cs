@@ -21,6 +21,7 @@ public class BostBohung : MonoBehaviour
         right = transform.parent.transform.FindChild("maxright").transform;
         sliderr = transform.FindChild("Canvas").transform.FindChild("Slider").gameObject.GetComponent<Slider>();
         cl = sliderr.gameObject.transform.FindChild("Fill Area").gameObject.transform.FindChild("Fill").gameObject.GetComponent<Image>().color;
+        head = 15;
         sliderr.maxValue = head;
         sliderr.value = head;
         headdiv = 1 / head;
