@@ -177,7 +177,7 @@ public class PlayerMoving : MonoBehaviour
                 dd = transform.TransformDirection(Vector2.down*0.1f);
                 hit = Physics2D.Raycast(new Vector2(transform.position.x, transform.position.y - 0.7f), dd, -0.05f);
                 Debug.DrawRay(new Vector2(transform.position.x, transform.position.y - 0.7f), dd, Color.red);
-                _speed = hit.collider != null ? 1 : 3;
+                _speed = hit.collider != null ? 1 : _speed;
 
                 amin3D.SetBool("swim", hit.collider != null ? false : true);
             }
@@ -443,7 +443,7 @@ public class PlayerMoving : MonoBehaviour
                 {
 					
 					if(ItemManager.isloack){
-
+						buleer = false;
                         amingun.SetTrigger("actack");
                         amin3D.SetTrigger("gun");
 						amingun.gameObject.transform.GetChild(0).gameObject.SetActive(false);
@@ -909,7 +909,7 @@ public class PlayerMoving : MonoBehaviour
                 else
                 {
                     if (!enamy.transform.parent.GetComponent<Cannon>().down)
-                        if (rb2d.velocity.y >= -1 || rb2d.velocity.y <= 1)
+                        if (rb2d.velocity.y >= -1 && rb2d.velocity.y <= 1)
                         {
                             OnDie();
                             var gg = Instantiate(killenamyefct, enamy.transform.position, Quaternion.identity) as GameObject;
