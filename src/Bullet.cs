@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using UnityEngine;
 using System;
 public class Bullet : MonoBehaviour
@@ -8,8 +7,6 @@ public class Bullet : MonoBehaviour
     public float speed;
     public Stylemoving Style;
     bool ismoving;
-    static Dictionary<string, int> di;
-    static Dictionary<string, int> dj;
     float glavity = 2;
     void Start()
     {
