@@ -22,7 +22,7 @@ public class Bird : MonoBehaviour
 
     public IEnumerator delay()
     {
-        yield return new WaitForSeconds((float) UnityEngine.Random.Range(0, 2));
+        yield return new WaitForSeconds(Random.Range(0, 2));
         isdie = false;
     }
 
