@@ -258,9 +258,7 @@ public class Bullet : MonoBehaviour
                         case "snail":
                             if (collision.gameObject.GetComponent<Rigidbody2D>())
                             {
-                                string a = collision.gameObject.name.Substring(1);
-                                bool b = "Tutle".Contains(a);
-                                if (!b)
+                                if (!"Tutle".Contains(collision.gameObject.name.Substring(1)))
                                 {
                                     collision.gameObject.GetComponent<SnailEnamy>().enabled = false;
                                     collision.gameObject.GetComponent<Animator>().SetBool("issnail", true);

@@ -41,8 +41,7 @@ public class Camerafolow : MonoBehaviour
     {
         delayfolowplayer = true;
       
-        float check = GameObject.Find("Map1").transform.FindChild("flag_stand").transform.position.x + 5;
-        transform.position =new Vector3( check,transform.position.y,transform.position.z);
+        transform.position =new Vector3(GameObject.Find("Map1").transform.FindChild("flag_stand").transform.position.x + 5,transform.position.y,transform.position.z);
         transform.GetChild(1).gameObject.SetActive(false);
         transform.GetChild(0).gameObject.SetActive(false);
         yield return new WaitForSeconds(2);
@@ -50,18 +49,16 @@ public class Camerafolow : MonoBehaviour
     }
     public void Loadbbg()
     {
-        string name = Application.loadedLevelName;
-        string c = name.Substring(2);
-        int a = int.Parse(c);
-        if (a <= 20)
+        int level = int.Parse(Application.loadedLevelName.Substring(2));
+        if (level <= 20)
         {
             newMat = Resources.Load("materialbackground/loading_img", typeof(Material)) as Material;
         }else
-        if (a<=40)
+        if (level<=40)
         {
             newMat = Resources.Load("materialbackground/loading_img 1", typeof(Material)) as Material;
         }else
-        if (a <= 200)
+        if (level <= 200)
         {
             newMat = Resources.Load("materialbackground/loading_img 2", typeof(Material)) as Material;
         }

@@ -96,9 +96,7 @@ public class Soundmanager : MonoBehaviour {
     }
     public void Loadingleveagain()
     {
-        string name = Application.loadedLevelName;
-        string stringid = name.Substring(2);
-        int id = int.Parse(stringid);
+        int id = int.Parse(Application.loadedLevelName.Substring(2));
         if (id <= 30)
         {
             if (id < 10 || (id > 10 && id < 20) || (id > 20 && id < 30))

@@ -345,10 +345,8 @@ public class PlayerMoving : MonoBehaviour
                 {
                     if (Soundmanager.instance != null)
                     {
-                        var getlevw = Application.loadedLevelName;
-                        var Str1 = getlevw.Substring(2);
-                        var checkvalue = int.Parse(Str1);
-                        if (checkvalue == 8 || checkvalue == 15 || checkvalue == 19 || checkvalue == 26)
+                        var level = int.Parse(Application.loadedLevelName.Substring(2));
+                        if (level == 8 || level == 15 || level == 19 || level == 26)
                             Soundmanager.instance.SetSoundBạkgroud("water_bonus");
                         else
                         Soundmanager.instance.SetSoundBạkgroud("underground_bonus");
@@ -373,8 +371,7 @@ public class PlayerMoving : MonoBehaviour
                     maps.SetActive(true);
                     bost.SetActive(false);
                     Camerafolow.instance.inbosst = false;
-                    var getposition = GameObject.Find("Ourtbost").transform.position;
-                    transform.position = getposition;
+                    transform.position = GameObject.Find("Ourtbost").transform.position;
                     transform.Translate(0, -1f, 0);
                     Onwater = false;
                     _speed = 4;
@@ -454,12 +451,10 @@ public class PlayerMoving : MonoBehaviour
 						buleer = false;
 						amin3D.SetTrigger("gun");
 						amin3D.speed = 1f;
-						Vector2 aw = new Vector2();
-						bool aer = true;
-						aer = spiterrotay.transform.localScale.x == 1f ? true : false;
-						aw = new Vector2(transform.position.x + (aer ? 0.33f : -0.33f),transform.position.y + 0.378f);
-						GameObject b = Instantiate(bullet, aw, Quaternion.identity) as GameObject;
-						b.GetComponent<Bullet>().Style = aer ? Bullet.Stylemoving.right : Bullet.Stylemoving.left;
+						bool facingright = spiterrotay.transform.localScale.x == 1f;
+						Vector2 shotposition = new Vector2(transform.position.x + (facingright ? 0.33f : -0.33f),transform.position.y + 0.378f);
+						GameObject b = Instantiate(bullet, shotposition, Quaternion.identity) as GameObject;
+						b.GetComponent<Bullet>().Style = facingright ? Bullet.Stylemoving.right : Bullet.Stylemoving.left;
 
 						StartCoroutine(delaybuleet());
 					}
@@ -817,9 +812,6 @@ public class PlayerMoving : MonoBehaviour
         amin3D.SetTrigger("win");
         Camerafolow.instance.GetComponent<Animator>().enabled = true;
         yield return new WaitForSeconds(1f);
-        SpriteRenderer img = spiterrotay.transform.GetChild(0).gameObject.GetComponent<SpriteRenderer>();
-        Color cl = new Color();
-        cl = Color.white;
         Uimanager.instance.gameObject.transform.FindChild("Panelplaying").transform.FindChild("Panelinformoving").gameObject.SetActive(false);
         rb2d.velocity = Vector2.zero;
         yield return new WaitForSeconds(2.5f);
@@ -1592,7 +1584,6 @@ public class PlayerMoving : MonoBehaviour
 	    
         yield return new WaitForSeconds(0.5f);
         ItemManager.showbox = false;
-        float directionofrotation = spiterrotay.gameObject.transform.localScale.x;
         _isjump = false;
         rb2d.velocity = Vector2.zero;
         rb2d.gravityScale = glavity;

@@ -75,8 +75,7 @@ public class SnailEnamy : MonoBehaviour {
         StartCoroutine(DelayShowSnail());
         break;
       case StyleSnail.idie:
-        float xx = PlayerMoving.instance.gameObject.transform.position.x;
-        if (xx < transform.position.x) {
+        if (PlayerMoving.instance.gameObject.transform.position.x < transform.position.x) {
           transform.localScale = new Vector3(1, 1, 1);
         }
         else {

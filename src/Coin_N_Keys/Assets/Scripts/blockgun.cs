@@ -120,9 +120,7 @@ public class blockgun : MonoBehaviour
                         case "snail":
                             if (collision.gameObject.GetComponent<Rigidbody2D>())
                             {
-                                string compare = collision.gameObject.name.Substring(1);
-                                bool oh = "Tutle".Contains(compare);
-                                if (oh == false)
+                                if (!"Tutle".Contains(collision.gameObject.name.Substring(1)))
                                 {
                                     collision.gameObject.GetComponent<SnailEnamy>().enabled = false;
                                     collision.gameObject.GetComponent<Animator>().SetBool("issnail", true);
