@@ -453,7 +453,7 @@ public class PlayerMoving : MonoBehaviour
 						amin3D.speed = 1f;
 						bool facingright = spiterrotay.transform.localScale.x == 1f;
 						Vector2 shotposition = new Vector2(transform.position.x + (facingright ? 0.33f : -0.33f),transform.position.y + 0.378f);
-						GameObject b = Instantiate(bullet, shotposition, Quaternion.identity) as GameObject;
+						GameObject b = Instantiate(bullet, shotposition, Quaternion.identity);
 						b.GetComponent<Bullet>().Style = facingright ? Bullet.Stylemoving.right : Bullet.Stylemoving.left;
 
 						StartCoroutine(delaybuleet());
@@ -861,7 +861,7 @@ public class PlayerMoving : MonoBehaviour
             case "saudo":
                 if (judy)
                 {
-                    iu = Instantiate(killenamyefct, enamy.transform.position, Quaternion.identity) as GameObject;
+                    iu = Instantiate(killenamyefct, enamy.transform.position, Quaternion.identity);
                     Destroy(iu,2f);
                     ItemManager.Instance.ShowStarMove(enamy.transform.position, 100, 0);
                     amin3D.SetBool("jump", true);
@@ -904,7 +904,7 @@ public class PlayerMoving : MonoBehaviour
                         if (rb2d.velocity.y >= -1 && rb2d.velocity.y <= 1)
                         {
                             OnDie();
-                            var gg = Instantiate(killenamyefct, enamy.transform.position, Quaternion.identity) as GameObject;
+                            var gg = Instantiate(killenamyefct, enamy.transform.position, Quaternion.identity);
                             Destroy(gg, 2f);
                         }
                 }
@@ -917,7 +917,7 @@ public class PlayerMoving : MonoBehaviour
                     switch (enamy.GetComponent<SnailEnamy>().CheckStyle())
                     {
                         case 0:
-                            iu = Instantiate(killenamyefct, enamy.transform.position, Quaternion.identity) as GameObject;
+                            iu = Instantiate(killenamyefct, enamy.transform.position, Quaternion.identity);
                             Destroy(iu,2f);
                             Uimanager.instance.nowenmylength++;
                             ItemManager.Instance.ShowStarMove(enamy.transform.position, 100, 0);
@@ -969,7 +969,7 @@ public class PlayerMoving : MonoBehaviour
                 if (judy)
                 {
                     amin3D.SetBool("jump", true);
-                    iu = Instantiate(killenamyefct, enamy.transform.position, Quaternion.identity) as GameObject;
+                    iu = Instantiate(killenamyefct, enamy.transform.position, Quaternion.identity);
                     Destroy(iu, 2f);
                     ItemManager.Instance.ShowStarMove(enamy.transform.position, 100, 0);
                     Uimanager.instance.nowenmylength++;
@@ -1000,7 +1000,7 @@ public class PlayerMoving : MonoBehaviour
                 if (judy)
                 {
                     amin3D.SetBool("jump", true);
-                    efi = Instantiate(killenamyefct, enamy.transform.position, Quaternion.identity) as GameObject;
+                    efi = Instantiate(killenamyefct, enamy.transform.position, Quaternion.identity);
                     Destroy(efi, 2f);
                     ItemManager.Instance.ShowStarMove(enamy.transform.position, 100, 0);
                     Uimanager.instance.nowenmylength++;

@@ -129,7 +129,7 @@ public class SnailEnamy : MonoBehaviour {
       {
         if (styleSnail == StyleSnail.muvingspeed && isrb)
         {
-          GameObject fx = Instantiate(killenamyefct, other.transform.position, Quaternion.identity) as GameObject;
+          GameObject fx = Instantiate(killenamyefct, other.transform.position, Quaternion.identity);
           Destroy(fx, 2f);
           Uimanager.instance.nowenmylength++;
           if (other.gameObject.tag == "saudo")
