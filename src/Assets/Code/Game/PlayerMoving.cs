@@ -46,7 +46,7 @@ public class PlayerMoving : MonoBehaviour
     private bool checjump;
     public GameObject bat;
 
-    private bool kt;
+    private bool hithead;
     private bool onmovingbost;
     private float timedelayjump;
     private Vector2 positiongotobost;
@@ -169,22 +169,22 @@ public class PlayerMoving : MonoBehaviour
                 delaywater += Time.deltaTime;
 
 
-                Vector2 dd = transform.TransformDirection(Vector2.up*0.1f);
-                RaycastHit2D hit = Physics2D.Raycast(new Vector2(transform.position.x, transform.position.y + 0.5f), dd, 0.4f);
-                Debug.DrawRay(new Vector2(transform.position.x, transform.position.y + 0.5f), dd, Color.red);
+                Vector2 direction = transform.TransformDirection(Vector2.up*0.1f);
+                RaycastHit2D hit = Physics2D.Raycast(new Vector2(transform.position.x, transform.position.y + 0.5f), direction, 0.4f);
+                Debug.DrawRay(new Vector2(transform.position.x, transform.position.y + 0.5f), direction, Color.red);
                 _speed = hit.collider != null ? 1 : 3;
 
-                dd = transform.TransformDirection(Vector2.down*0.1f);
-                hit = Physics2D.Raycast(new Vector2(transform.position.x, transform.position.y - 0.7f), dd, -0.05f);
-                Debug.DrawRay(new Vector2(transform.position.x, transform.position.y - 0.7f), dd, Color.red);
+                direction = transform.TransformDirection(Vector2.down*0.1f);
+                hit = Physics2D.Raycast(new Vector2(transform.position.x, transform.position.y - 0.7f), direction, -0.05f);
+                Debug.DrawRay(new Vector2(transform.position.x, transform.position.y - 0.7f), direction, Color.red);
                 _speed = hit.collider != null ? 1 : _speed;
 
                 amin3D.SetBool("swim", hit.collider != null ? false : true);
             }
 
 
-            kt = Physics2D.Linecast(transform.position, new Vector2(transform.position.x, transform.position.y + 0.35f), 1 << LayerMask.NameToLayer("title"));
-            if (kt)
+            hithead = Physics2D.Linecast(transform.position, new Vector2(transform.position.x, transform.position.y + 0.35f), 1 << LayerMask.NameToLayer("title"));
+            if (hithead)
                 timedelayjump = 1;
 
             if(!ItemManager.isloack)
@@ -850,19 +850,19 @@ public class PlayerMoving : MonoBehaviour
     {
         if (!callsmall)
             return;
-        bool judy = transform.position.y > enamy.transform.position.y + distin;
+        bool fromabove = transform.position.y > enamy.transform.position.y + distin;
         if (rb2d.velocity.y > 1)
-            judy = false;
+            fromabove = false;
         amin3D.SetInteger("stylejump",1);
         
-		GameObject iu ,efi;
+		GameObject effect;
         switch (enamy.tag)
         {
             case "saudo":
-                if (judy)
+                if (fromabove)
                 {
-                    iu = Instantiate(killenamyefct, enamy.transform.position, Quaternion.identity);
-                    Destroy(iu,2f);
+                    effect = Instantiate(killenamyefct, enamy.transform.position, Quaternion.identity);
+                    Destroy(effect,2f);
                     ItemManager.Instance.ShowStarMove(enamy.transform.position, 100, 0);
                     amin3D.SetBool("jump", true);
                     Uimanager.instance.nowenmylength++;
@@ -886,7 +886,7 @@ public class PlayerMoving : MonoBehaviour
                 }
                 break;
             case "cannon":
-                if (judy)
+                if (fromabove)
                 {
                     transform.GetChild(2).transform.gameObject.SetActive(false);
 
@@ -904,8 +904,8 @@ public class PlayerMoving : MonoBehaviour
                         if (rb2d.velocity.y >= -1 && rb2d.velocity.y <= 1)
                         {
                             OnDie();
-                            var gg = Instantiate(killenamyefct, enamy.transform.position, Quaternion.identity);
-                            Destroy(gg, 2f);
+                            effect = Instantiate(killenamyefct, enamy.transform.position, Quaternion.identity);
+                            Destroy(effect, 2f);
                         }
                 }
                break;
@@ -917,11 +917,11 @@ public class PlayerMoving : MonoBehaviour
                     switch (enamy.GetComponent<SnailEnamy>().CheckStyle())
                     {
                         case 0:
-                            iu = Instantiate(killenamyefct, enamy.transform.position, Quaternion.identity);
-                            Destroy(iu,2f);
+                            effect = Instantiate(killenamyefct, enamy.transform.position, Quaternion.identity);
+                            Destroy(effect,2f);
                             Uimanager.instance.nowenmylength++;
                             ItemManager.Instance.ShowStarMove(enamy.transform.position, 100, 0);
-                            if (judy)
+                            if (fromabove)
                             {
                                 if (Soundmanager.instance != null)
                                     Soundmanager.instance.killenamysaudo.Play();
@@ -947,7 +947,7 @@ public class PlayerMoving : MonoBehaviour
                             break;
                         case 2:
                             ItemManager.Instance.ShowStarMove(enamy.transform.position, 100, 0);
-                            if (judy)
+                            if (fromabove)
                             {
                                 rb2d.velocity = new Vector2(0, 7);
                                 enamy.GetComponent<SnailEnamy>().Die();
@@ -966,11 +966,11 @@ public class PlayerMoving : MonoBehaviour
                 }
                 break;
             case "frog":
-                if (judy)
+                if (fromabove)
                 {
                     amin3D.SetBool("jump", true);
-                    iu = Instantiate(killenamyefct, enamy.transform.position, Quaternion.identity);
-                    Destroy(iu, 2f);
+                    effect = Instantiate(killenamyefct, enamy.transform.position, Quaternion.identity);
+                    Destroy(effect, 2f);
                     ItemManager.Instance.ShowStarMove(enamy.transform.position, 100, 0);
                     Uimanager.instance.nowenmylength++;
                     rb2d.velocity = new Vector2(0, 7);
@@ -997,11 +997,11 @@ public class PlayerMoving : MonoBehaviour
                 }
                 break;
             case "bird":
-                if (judy)
+                if (fromabove)
                 {
                     amin3D.SetBool("jump", true);
-                    efi = Instantiate(killenamyefct, enamy.transform.position, Quaternion.identity);
-                    Destroy(efi, 2f);
+                    effect = Instantiate(killenamyefct, enamy.transform.position, Quaternion.identity);
+                    Destroy(effect, 2f);
                     ItemManager.Instance.ShowStarMove(enamy.transform.position, 100, 0);
                     Uimanager.instance.nowenmylength++;
                     rb2d.velocity = new Vector2(0, 7);
@@ -1099,7 +1099,7 @@ public class PlayerMoving : MonoBehaviour
             _isjump = false;
             GetComponent<BoxCollider2D>().enabled = false;
             GetComponent<CircleCollider2D>().enabled = false;
-            Vector2 vt2 = GetComponent<Rigidbody2D>().velocity;
+            Vector2 lastvelocity = GetComponent<Rigidbody2D>().velocity;
             GetComponent<Rigidbody2D>().velocity = Vector2.zero;
             GetComponent<Rigidbody2D>().gravityScale = 0;
             ItemManager.Instance.isbigmushroom = true;
@@ -1137,14 +1137,14 @@ public class PlayerMoving : MonoBehaviour
             GetComponent<BoxCollider2D>().enabled = true;
             GetComponent<CircleCollider2D>().enabled = true;
             GetComponent<Rigidbody2D>().gravityScale = glavity;
-            GetComponent<Rigidbody2D>().velocity = vt2;
+            GetComponent<Rigidbody2D>().velocity = lastvelocity;
             isplay = true;
             if (Time.timeScale == 0.8f)
                 Time.timeScale = 0f;
         }
     }
 
-    public IEnumerator DelayAniSmall(GameObject selay)
+    public IEnumerator DelayAniSmall(GameObject enamy)
     {
         if (callsmall)
         {
@@ -1156,11 +1156,11 @@ public class PlayerMoving : MonoBehaviour
                 Soundmanager.instance.pipe_enter.Play();
             callsmall = false;
             _isjump = false;
-            if (selay.GetComponent<Rigidbody2D>())
+            if (enamy.GetComponent<Rigidbody2D>())
             {
-                selay.GetComponent<Collider2D>().enabled = false;
-                selay.GetComponent<Rigidbody2D>().velocity = Vector2.zero;
-                selay.GetComponent<Rigidbody2D>().gravityScale = 0;
+                enamy.GetComponent<Collider2D>().enabled = false;
+                enamy.GetComponent<Rigidbody2D>().velocity = Vector2.zero;
+                enamy.GetComponent<Rigidbody2D>().gravityScale = 0;
             }
             showstardie.SetActive(true);
             yield return new WaitForSeconds(0.02f);
@@ -1192,10 +1192,10 @@ public class PlayerMoving : MonoBehaviour
             }
             transform.GetChild(0).gameObject.SetActive(true);
             ItemManager.Instance.isbigmushroom = false;
-            if (selay != null && selay.GetComponent<Rigidbody2D>())
+            if (enamy != null && enamy.GetComponent<Rigidbody2D>())
             {
-                selay.GetComponent<Collider2D>().enabled = true;
-                selay.GetComponent<Rigidbody2D>().gravityScale = glavity;
+                enamy.GetComponent<Collider2D>().enabled = true;
+                enamy.GetComponent<Rigidbody2D>().gravityScale = glavity;
             }
             showstardie.SetActive(false);
             Uimanager.instance.SetAxButont(0);
