@@ -170,8 +170,8 @@ public class Camerafolow : MonoBehaviour
                 }
             }
         }
-         shook = new Vector3(xx, yy, 0);
-         transform.position = new Vector3(transform.position.x + xx, transform.position.y + yy, transform.position.z);
+         shook = new Vector3(shakex, shakey, 0);
+         transform.position = new Vector3(transform.position.x + shakex, transform.position.y + shakey, transform.position.z);
     }
     bool delayfolowplayer;
     bool statmovingcamera;
@@ -201,14 +201,14 @@ public class Camerafolow : MonoBehaviour
         for(int i = 0; i < 10; i++)
         {
             yield return new WaitForSeconds(0.012f); 
-            xx = Random.Range(-0.05f, 0.05f);
-            yy = Random.Range(-0.05f, 0.05f);
+            shakex = Random.Range(-0.05f, 0.05f);
+            shakey = Random.Range(-0.05f, 0.05f);
          
         }
-        xx = 0;
-        yy = 0;
+        shakex = 0;
+        shakey = 0;
     }
-    float xx, yy;
+    float shakex, shakey;
     Vector3 shook;
     int valueget;
     int stt;

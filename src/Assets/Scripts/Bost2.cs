@@ -110,11 +110,11 @@ public class Bost2 : MonoBehaviour
     {
         yield return new WaitForSeconds(4);
         rb2D.velocity = Vector2.zero;
-        float check = speed;
+        float lastspeed = speed;
         speed = 0;
         amin.SetTrigger("jump");
         yield return new WaitForSeconds(0.5f);
-        speed = check;
+        speed = lastspeed;
         bool tagetleft = PlayerMoving.instance.gameObject.transform.position.x < this.transform.position.x;
         if (tagetleft == true)
         {

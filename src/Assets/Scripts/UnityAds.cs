@@ -59,9 +59,9 @@ public class UnityAds : MonoBehaviour {
 
     }
 
-    private void HandleShowResuld(ShowResult obj)
+    private void HandleShowResuld(ShowResult result)
     {
-        switch (obj)
+        switch (result)
         {
             case ShowResult.Failed:
                 break;
@@ -79,9 +79,9 @@ public class UnityAds : MonoBehaviour {
                 break;
         }
     }
-    private void HandleShowResuldadmod(ShowResult obj)
+    private void HandleShowResuldadmod(ShowResult result)
     {
-        switch (obj)
+        switch (result)
         {
             case ShowResult.Failed:
                 break;
