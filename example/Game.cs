@@ -87,8 +87,8 @@ public static class Game
                 UnityAds.instance.ShowAds();
                 break;
             case "banner":
-                if (arg == "on") GGAdsBanner.instance1.ShowBanner();
-                else GGAdsBanner.instance1.HideBanner();
+                if (arg == "on") GGAdsBanner.instance.ShowBanner();
+                else GGAdsBanner.instance.HideBanner();
                 break;
             case "map":
                 Soundmanager.instance.SetMap(arg == "on");

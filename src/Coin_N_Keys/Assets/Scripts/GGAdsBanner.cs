@@ -3,13 +3,13 @@ using GoogleMobileAds.Api;
 
 public class GGAdsBanner : MonoBehaviour
 {
-    public static GGAdsBanner instance1;
+    public static GGAdsBanner instance;
     BannerView bannerView;
     public string baner;
 
     private void Awake()
     {
-        instance1 = this;
+        instance = this;
         RequestBanner();
     }
     public void HideBanner()
