@@ -751,7 +751,7 @@ public class PlayerMoving : MonoBehaviour
                 Camerafolow.instance.FlowBackGroudBost(bost);
                 break;
         }
-        if (collision.gameObject.tag == "getdiamond" || collision.gameObject.tag == "itemblock" || collision.gameObject.tag == "itemnam" || collision.gameObject.tag == "" || collision.gameObject.tag == "")
+        if (collision.gameObject.tag == "getdiamond" || collision.gameObject.tag == "itemblock" || collision.gameObject.tag == "itemnam")
         {
             if (collision.gameObject.transform.position.y > transform.position.y)
             {
@@ -1359,7 +1359,6 @@ public class PlayerMoving : MonoBehaviour
                         Playercheck.instance.GetSmoke(transform);
                     _alowjump = true;
                     rb2d.velocity = Vector2.zero;
-                    amin3D.SetBool("jump", false);
                     amin3D.SetBool("jump", false);
                 }
             }
