@@ -41,8 +41,8 @@ public static class Game
         var words = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
         if (words.Length == 0) return;
         var arg = words.Length > 1 ? words[1] : null;
-        float seconds;
-        float.TryParse(arg, NumberStyles.Float, CultureInfo.InvariantCulture, out seconds);
+        float number;
+        float.TryParse(arg, NumberStyles.Float, CultureInfo.InvariantCulture, out number);
         var player = PlayerMoving.instance;
         switch (words[0])
         {
@@ -60,17 +60,17 @@ public static class Game
                 break;
             case "jump":
                 player.Jump(true);
-                Wait(seconds);
+                Wait(number);
                 player.Jump(false);
                 break;
             case "fire":
                 player.X2SpeedMuving(true);
-                Wait(seconds);
+                Wait(number);
                 player.X2SpeedMuving(false);
                 break;
             case "down":
                 player.Down(true);
-                Wait(seconds);
+                Wait(number);
                 player.Down(false);
                 break;
             case "open":
@@ -95,16 +95,16 @@ public static class Game
                 Load(Application.loadedLevelName);
                 break;
             case "music":
-                Soundmanager.instance.SetdataSoundsfx(new Slider { value = seconds });
+                Soundmanager.instance.SetdataSoundsfx(new Slider { value = number });
                 break;
             case "effects":
-                Soundmanager.instance.SetdataSoundmfx(new Slider { value = seconds });
+                Soundmanager.instance.SetdataSoundmfx(new Slider { value = number });
                 break;
             case "snap":
                 Level.cmh.snap = arg == "on";
                 break;
             case "wait":
-                Wait(seconds);
+                Wait(number);
                 break;
             default:
                 throw new ArgumentException("unknown command: " + line);
