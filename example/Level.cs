@@ -208,7 +208,12 @@ public static class Level
         Enemy<Spider>(line.transform, "spider", 93, 2, "bird", false, true).Set(s => { s.enabled = true; s.speed = 1; });
         Enemy<Crab>(map, "crab", 99, 0.25f, "crab", true, true);
         Box(Enemy<Fish>(map, "fish", 102, 0.6f, "fish", false, false).gameObject, 0.5f, 0.5f, true);
-        Circle(Enemy<Octopus>(map, "octopus", 105, 0.25f, "octopus", true, false).gameObject, 0.3f, true);
+        // The octopus is met as the fish is, by a trigger box, which its kill turns off. The check of the shot, the swing and
+        // the blade reads its first collider: a solid circle at its foot, left off. A child's foot, no enemy, stands it on the ground.
+        var octopus = Enemy<Octopus>(map, "octopus", 105, 0.25f, "octopus", false, false).gameObject;
+        Circle(octopus, 0.025f, false, 0, -0.225f).enabled = false;
+        Box(octopus, 0.5f, 0.5f, true);
+        Box(Obj("foot", octopus, 105, 0.025f), 0.2f, 0.05f);
         Tile(map, 108, 3.5f, 2, 0.3f).Set(t => { t.name = "platform"; t.tag = "ptatformleftright"; t.AddComponent<ScrollbarObject>().enabled = false; });
         var fireball = Circle(Obj("fireball", map, 110, 6, "chong"), 0.3f, true).gameObject;
         fireball.AddComponent<CastleFireball>().enabled = false;

@@ -16,6 +16,13 @@ public class FireTests : Play
         Assert.True(Sound.shot.isPlaying);
         Assert.Equal(1, Ui.nowenmylength);
         Assert.False(Find("bug").GetComponent<BoxCollider2D>().enabled);
+        var score = Ui.score;
+        Put(102.8f);
+        Do("wait 1");
+        for (var i = 0; i < 6; i++) Do("fire 0.1", "wait 0.2");
+        Do("wait 1");
+        Assert.Equal(2, Ui.nowenmylength);
+        Assert.Equal(score + 100, Ui.score);
     }
 
     [Fact]
